@@ -1,0 +1,119 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+public class LevelTests
+{
+    public LevelTests()
+    {
+        SceneManager.sceneLoader = Level.Build;
+        SceneManager.LoadScene(1);
+        Engine.Frame();
+    }
+
+    static Vector3 Play(int frames, params string[] keys)
+    {
+        for (int i = 0; i < frames; i++)
+            Engine.Frame(keys);
+        return Level.player.transform.position;
+    }
+
+    static bool Wins(float cherries, float gems)
+    {
+        (Level.picker.cherries, Level.picker.gems) = (cherries, gems);
+        Level.player.transform.position = Level.zone.transform.position;
+        Play(1);
+        return !Level.player.activeSelf;
+    }
+
+    [Fact]
+    public void PlayerRuns()
+    {
+        SpriteRenderer sprite = Level.player.GetComponent<SpriteRenderer>();
+        Assert.Equal((-1f, true), (Play(1, "a").x, sprite.flipX));
+        Assert.Equal((1f, false), (Play(2, "d").x, sprite.flipX));
+    }
+
+    [Fact]
+    public void PlayerJumpsFromTheGround()
+    {
+        Rigidbody2D body = Level.player.GetComponent<Rigidbody2D>();
+        Play(4, "w");
+        Play(1, "space");
+        Assert.InRange(body.velocity.y, 3, 4);
+        Play(20);
+        Play(1, "space");
+        Assert.Equal(7, body.velocity.y);
+    }
+
+    [Fact]
+    public void CameraFollows()
+    {
+        Transform camera = Level.camera.transform;
+        Assert.Equal(new Vector3(0, 1, -10), camera.position);
+        Play(5, "d");
+        Play(30);
+        Assert.Equal(new Vector3(5, 1, -10), camera.position);
+    }
+
+    [Fact]
+    public void OpossumPatrols()
+    {
+        Transform opossum = Level.opossum.transform;
+        for (int i = 0; i < 39; i++)
+        {
+            float x = opossum.position.x;
+            Play(1);
+            Assert.Equal(opossum.position.x > x, opossum.GetComponent<SpriteRenderer>().flipX);
+        }
+        Assert.Equal(80, opossum.position.x, 1);
+    }
+
+    [Fact]
+    public void HazardsRespawnThePlayer()
+    {
+        foreach (GameObject hazard in new[] { Level.pit, Level.eagle, Level.frog, Level.opossum })
+        {
+            Level.player.transform.position = hazard.transform.position;
+            Assert.Equal(new Vector3(0, 1, 0), Play(1));
+        }
+    }
+
+    [Fact]
+    public void PicksAreCounted()
+    {
+        Play(20, "d");
+        Assert.Equal(("16/16", "2/26", 18), (Level.cherries.text, Level.gems.text, Level.player.GetComponent<AudioSource>().plays));
+        Assert.Null(GameObject.FindGameObjectWithTag("Cherry"));
+    }
+
+    [Fact]
+    public void TimerStopsAtVictory()
+    {
+        Play(614);
+        Assert.Equal("01:01", Level.timer.text);
+        Wins(16, 26);
+        Play(30);
+        Assert.Equal("01:01", Level.timer.text);
+    }
+
+    [Fact]
+    public void VictoryNeedsAllPicks()
+    {
+        Assert.False(Wins(16, 25));
+        new LevelTests();
+        Assert.True(Wins(16, 26));
+        Assert.Equal(("Victory!", 'P'), (Level.victory.text, Level.levelControl.text[0]));
+    }
+
+    [Fact]
+    public void RestartAndMenu()
+    {
+        Play(3, "d");
+        Assert.Equal(0, Play(1, "r").x);
+        Play(1, "q");
+        Level.menu.ExitGame();
+        Level.menu.PlayGame();
+        Assert.Equal((1, true), (SceneManager.loadedSceneIndex, Application.hasQuit));
+    }
+}
