@@ -5,17 +5,18 @@ using System.Reflection;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
+using static Level;
 
-SceneManager.sceneLoader = Level.Build;
+SceneManager.sceneLoader = Build;
 SceneManager.LoadScene(0);
 for (string line; !Application.hasQuit && (line = Console.ReadLine()) != null;)
 {
-    if (Level.menu && line == "play")
-        Level.menu.PlayGame();
-    if (Level.menu && line == "exit")
-        Level.menu.ExitGame();
+    if (menu && line == "play")
+        menu.PlayGame();
+    if (menu && line == "exit")
+        menu.ExitGame();
     Engine.Frame(line.Split());
-    Console.WriteLine(Level.menu ? "main menu: play or exit" : Level.Report());
+    Console.WriteLine(menu ? "main menu: play or exit" : Report());
 }
 
 public static class Level

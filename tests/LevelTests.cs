@@ -1,12 +1,13 @@
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
+using static Level;
 
 public class LevelTests
 {
     public LevelTests()
     {
-        SceneManager.sceneLoader = Level.Build;
+        SceneManager.sceneLoader = Build;
         SceneManager.LoadScene(1);
         Engine.Frame();
     }
@@ -15,21 +16,21 @@ public class LevelTests
     {
         for (int i = 0; i < frames; i++)
             Engine.Frame(keys);
-        return Level.player.transform.position;
+        return player.transform.position;
     }
 
-    static bool Wins(float cherries, float gems)
+    static bool Wins(float cherryCount, float gemCount)
     {
-        (Level.picker.cherries, Level.picker.gems) = (cherries, gems);
-        Level.player.transform.position = Level.zone.transform.position;
+        (picker.cherries, picker.gems) = (cherryCount, gemCount);
+        player.transform.position = zone.transform.position;
         Play(1);
-        return !Level.player.activeSelf;
+        return !player.activeSelf;
     }
 
     [Fact]
     public void PlayerRuns()
     {
-        SpriteRenderer sprite = Level.player.GetComponent<SpriteRenderer>();
+        SpriteRenderer sprite = player.GetComponent<SpriteRenderer>();
         Assert.Equal((-1f, true), (Play(1, "a").x, sprite.flipX));
         Assert.Equal((1f, false), (Play(2, "d").x, sprite.flipX));
     }
@@ -37,7 +38,7 @@ public class LevelTests
     [Fact]
     public void PlayerJumpsFromTheGround()
     {
-        Rigidbody2D body = Level.player.GetComponent<Rigidbody2D>();
+        Rigidbody2D body = player.GetComponent<Rigidbody2D>();
         Play(4, "w");
         Play(1, "space");
         Assert.InRange(body.velocity.y, 3, 4);
@@ -49,32 +50,30 @@ public class LevelTests
     [Fact]
     public void CameraFollows()
     {
-        Transform camera = Level.camera.transform;
-        Assert.Equal(new Vector3(0, 1, -10), camera.position);
+        Assert.Equal(new Vector3(0, 1, -10), camera.transform.position);
         Play(5, "d");
         Play(30);
-        Assert.Equal(new Vector3(5, 1, -10), camera.position);
+        Assert.Equal(new Vector3(5, 1, -10), camera.transform.position);
     }
 
     [Fact]
     public void OpossumPatrols()
     {
-        Transform opossum = Level.opossum.transform;
         for (int i = 0; i < 39; i++)
         {
-            float x = opossum.position.x;
+            float x = opossum.transform.position.x;
             Play(1);
-            Assert.Equal(opossum.position.x > x, opossum.GetComponent<SpriteRenderer>().flipX);
+            Assert.Equal(opossum.transform.position.x > x, opossum.GetComponent<SpriteRenderer>().flipX);
         }
-        Assert.Equal(80, opossum.position.x, 1);
+        Assert.Equal(80, opossum.transform.position.x, 1);
     }
 
     [Fact]
     public void HazardsRespawnThePlayer()
     {
-        foreach (GameObject hazard in new[] { Level.pit, Level.eagle, Level.frog, Level.opossum })
+        foreach (GameObject hazard in new[] { pit, eagle, frog, opossum })
         {
-            Level.player.transform.position = hazard.transform.position;
+            player.transform.position = hazard.transform.position;
             Assert.Equal(new Vector3(0, 1, 0), Play(1));
         }
     }
@@ -83,7 +82,7 @@ public class LevelTests
     public void PicksAreCounted()
     {
         Play(20, "d");
-        Assert.Equal(("16/16", "2/26", 18), (Level.cherries.text, Level.gems.text, Level.player.GetComponent<AudioSource>().plays));
+        Assert.Equal(("16/16", "2/26", 18), (cherries.text, gems.text, player.GetComponent<AudioSource>().plays));
         Assert.Null(GameObject.FindGameObjectWithTag("Cherry"));
     }
 
@@ -91,10 +90,10 @@ public class LevelTests
     public void TimerStopsAtVictory()
     {
         Play(614);
-        Assert.Equal("01:01", Level.timer.text);
+        Assert.Equal("01:01", timer.text);
         Wins(16, 26);
         Play(30);
-        Assert.Equal("01:01", Level.timer.text);
+        Assert.Equal("01:01", timer.text);
     }
 
     [Fact]
@@ -103,7 +102,7 @@ public class LevelTests
         Assert.False(Wins(16, 25));
         new LevelTests();
         Assert.True(Wins(16, 26));
-        Assert.Equal(("Victory!", 'P'), (Level.victory.text, Level.levelControl.text[0]));
+        Assert.Equal(("Victory!", 'P'), (victory.text, levelControl.text[0]));
     }
 
     [Fact]
@@ -112,8 +111,8 @@ public class LevelTests
         Play(3, "d");
         Assert.Equal(0, Play(1, "r").x);
         Play(1, "q");
-        Level.menu.ExitGame();
-        Level.menu.PlayGame();
+        menu.ExitGame();
+        menu.PlayGame();
         Assert.Equal((1, true), (SceneManager.loadedSceneIndex, Application.hasQuit));
     }
 }
