@@ -39,6 +39,7 @@ public class LevelTests
     public void PlayerJumpsFromTheGround()
     {
         Rigidbody2D body = player.GetComponent<Rigidbody2D>();
+        player.transform.position = zone.transform.position;
         Play(4, "w");
         Play(1, "space");
         Assert.InRange(body.velocity.y, 3, 4);

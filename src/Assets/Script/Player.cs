@@ -62,9 +62,9 @@ public class Player : MonoBehaviour
     private void CheckGround()
     {
         Vector2 boxSize = boxCollider.size;
-        boxSize[1] += 2;
-        Collider2D[] check = Physics2D.OverlapBoxAll(transform.position, boxSize, 0.0f);
-        isGrounded = check.Length > 1;
+        boxSize[1] = boxSize[1] / 2 + 1;
+        Collider2D[] check = Physics2D.OverlapBoxAll(transform.position - transform.up * (boxSize[1] / 2), boxSize, 0.0f);
+        isGrounded = System.Array.FindAll(check, col => !col.isTrigger).Length > 1;
     }
     private void Jump()
     {
