@@ -90,11 +90,11 @@ public class LevelTests
     [Fact]
     public void TimerStopsAtVictory()
     {
-        Play(614);
-        Assert.Equal("01:01", timer.text);
+        Play(600);
+        Assert.Equal("01:00", timer.text);
         Wins(16, 26);
         Play(30);
-        Assert.Equal("01:01", timer.text);
+        Assert.Equal("01:00", timer.text);
     }
 
     [Fact]

@@ -24,6 +24,7 @@ public class TimerScript : MonoBehaviour
         if (sec == 60)
         {
             min++;
+            sec = 0;
         }
         if(min<10)
         {
