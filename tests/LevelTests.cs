@@ -92,9 +92,11 @@ public class LevelTests
     {
         Play(600);
         Assert.Equal("01:00", timer.text);
+        Play(14);
+        Assert.Equal("01:01", timer.text);
         Wins(16, 26);
         Play(30);
-        Assert.Equal("01:00", timer.text);
+        Assert.Equal("01:01", timer.text);
     }
 
     [Fact]
