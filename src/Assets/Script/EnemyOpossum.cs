@@ -2,21 +2,21 @@ using UnityEngine;
 
 public class EnemyOpossum : MonoBehaviour
 {
-    private float one;
-    private float two;
+    private float currentX;
+    private float previousX;
     public SpriteRenderer sprite;
     void Start()
     {
         sprite = GetComponent<SpriteRenderer>();
-        one = transform.position.x;
+        currentX = transform.position.x;
     }
 
    
     void Update()
     {
-        two = one;
-        one = transform.position.x;
-        if (one > two)
+        previousX = currentX;
+        currentX = transform.position.x;
+        if (currentX > previousX)
         {
             sprite.flipX = true;
         }
