@@ -6,7 +6,7 @@ public class TimerScript : MonoBehaviour
     public bool timerActive=true;
     int min;
     int sec;
-    float millisec;
+    float elapsed;
     // Start is called before the first frame update
     void Start()
     {
@@ -16,10 +16,10 @@ public class TimerScript : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        millisec += Time.deltaTime;
+        elapsed += Time.deltaTime;
         if(timerActive)
         {
-            sec=((int)millisec-min*60);
+            sec=(int)elapsed-min*60;
         }
         if (sec == 60)
         {
