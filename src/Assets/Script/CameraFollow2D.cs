@@ -24,8 +24,7 @@ public class CameraFollow2D : MonoBehaviour
         if (playerTransform)
         {
             Vector3 to = new Vector3(playerTransform.position.x, playerTransform.position.y, playerTransform.position.z - 10);
-            Vector3 from = Vector3.Lerp(transform.position, to, movingSpeed * Time.deltaTime);
-            transform.position = from;
+            transform.position = Vector3.Lerp(transform.position, to, movingSpeed * Time.deltaTime);
         }
     }
 }
