@@ -4,24 +4,24 @@ public class AreaPatrol : MonoBehaviour
 {
     public float speed;
     public Transform[] transforms;
-    private int moveTransform;
+    private int targetIndex;
     // Start is called before the first frame update
     void Start()
     {
-        moveTransform = 0;
+        targetIndex = 0;
     }
 
     // Update is called once per frame
     void Update()
     {
-        transform.position = Vector3.MoveTowards(transform.position, transforms[moveTransform].position,
+        transform.position = Vector3.MoveTowards(transform.position, transforms[targetIndex].position,
        speed * Time.deltaTime);
-        if (Vector2.Distance(transform.position, transforms[moveTransform].position) < 0.1f)
+        if (Vector2.Distance(transform.position, transforms[targetIndex].position) < 0.1f)
         {
-            moveTransform++;
-            if (moveTransform >= transforms.Length)
+            targetIndex++;
+            if (targetIndex >= transforms.Length)
             {
-                moveTransform = 0;
+                targetIndex = 0;
             }
         }
     }
