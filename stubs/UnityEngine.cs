@@ -75,7 +75,6 @@ namespace UnityEngine
     {
         public float x, y;
         public Vector2(float x, float y) { this.x = x; this.y = y; }
-        public float this[int index] { get => index == 0 ? x : y; set { if (index == 0) x = value; else y = value; } }
         public static float Distance(Vector2 a, Vector2 b) => ((Vector3)a - b).Length();
         public static implicit operator Vector3(Vector2 v) => new Vector3(v.x, v.y, 0);
         public static implicit operator Vector2(Vector3 v) => new Vector2(v.x, v.y);

@@ -62,8 +62,8 @@ public class Player : MonoBehaviour
     private void CheckGround()
     {
         Vector2 boxSize = boxCollider.size;
-        boxSize[1] = boxSize[1] / 2 + 1;
-        Collider2D[] check = Physics2D.OverlapBoxAll(transform.position - transform.up * (boxSize[1] / 2), boxSize, 0.0f);
+        boxSize.y = boxSize.y / 2 + 1;
+        Collider2D[] check = Physics2D.OverlapBoxAll(transform.position - transform.up * (boxSize.y / 2), boxSize, 0.0f);
         isGrounded = System.Array.FindAll(check, col => !col.isTrigger).Length > 1;
     }
     private void Jump()
