@@ -39,7 +39,7 @@ public class Player : MonoBehaviour
         animator.SetFloat("PlayerRun", Mathf.Abs(playerRun));
         if (isGrounded)
         {
-            if (Input.GetKeyDown("w")|Input.GetKeyDown("space"))
+            if (Input.GetKeyDown("w") || Input.GetKeyDown("space"))
             {
                 Jump();
             }
